@@ -55,8 +55,8 @@ namespace NationalInstruments.Vision.SystemDesign.SystemDiagram
                 // The flag makes each static text show a label next to it, drawn from the
                 // command's label title. One factory serves both items.
                 var staticTextFactory = new StaticTextFactory { CreateLabel = true };
-                context.Add(HostnameCommand, staticTextFactory);
-                context.Add(IPv4Command, staticTextFactory);
+                context.Add(VisionEthernetDisplayCommands.HostnameCommand, staticTextFactory);
+                context.Add(VisionEthernetDisplayCommands.IPv4Command, staticTextFactory);
             }
         }
 

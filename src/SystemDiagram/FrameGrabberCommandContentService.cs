@@ -55,17 +55,17 @@ namespace NationalInstruments.Vision.SystemDesign.SystemDiagram
                 // One factory instance serves all eight rows, so each row is shown as a labelled
                 // static text.
                 var staticTextFactory = new StaticTextFactory { CreateLabel = true };
-                context.Add(PciBus, staticTextFactory);
-                context.Add(PciDevice, staticTextFactory);
-                context.Add(OnBoardMemory, staticTextFactory);
-                context.Add(SignalType, staticTextFactory);
+                context.Add(VisionFrameGrabberDisplayCommands.PciBus, staticTextFactory);
+                context.Add(VisionFrameGrabberDisplayCommands.PciDevice, staticTextFactory);
+                context.Add(VisionFrameGrabberDisplayCommands.OnBoardMemory, staticTextFactory);
+                context.Add(VisionFrameGrabberDisplayCommands.SignalType, staticTextFactory);
                 // Max lane width is added before current lane width, but the weights put current
                 // first (0.47 against 0.48). The display order comes from the weight, not from
                 // this sequence.
-                context.Add(MaxPcieLaneWidth, staticTextFactory);
-                context.Add(CurrentPcieLaneWidth, staticTextFactory);
-                context.Add(MaxPcieLinkSpeed, staticTextFactory);
-                context.Add(CurrentPcieLinkSpeed, staticTextFactory);
+                context.Add(VisionFrameGrabberDisplayCommands.MaxPcieLaneWidth, staticTextFactory);
+                context.Add(VisionFrameGrabberDisplayCommands.CurrentPcieLaneWidth, staticTextFactory);
+                context.Add(VisionFrameGrabberDisplayCommands.MaxPcieLinkSpeed, staticTextFactory);
+                context.Add(VisionFrameGrabberDisplayCommands.CurrentPcieLinkSpeed, staticTextFactory);
             }
         }
 

@@ -52,6 +52,7 @@ namespace NationalInstruments.Vision.SystemDesign.SystemManagement
             // A null bag, or one missing any required property, means the resource is skipped
             // before the casts below can throw on absent keys.
             if (bag == null
+                || !bag.ContainsProperty(AttributeTag.IsProductNI)
                 || !bag.ContainsProperty(AttributeTag.IsPresentStatus)
                 || !bag.ContainsProperty(AttributeTag.ConnectsToBusType)
                 || !bag.ContainsProperty(AttributeTag.ItemIsDevice)
