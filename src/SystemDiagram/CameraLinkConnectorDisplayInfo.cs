@@ -13,13 +13,13 @@ namespace NationalInstruments.Vision.SystemDesign.SystemDiagram
     [AddMetadataToCatalog(typeof(CameraLinkConnectorDisplayInfo))]
     [WithPaletteDisplayInfoMetadata(typeof(CameraLinkConnectorDisplayInfo),
         "CameraLinkConnector",
-        SmallIconPath = "pack://application:,,,/NationalInstruments.Vision.SystemDesign.Plugin;component/Resources/NineGridImages/CameraLink40x40.xml",
+        SmallIconPath = "pack://application:,,,/NationalInstruments.Vision.SystemDesign.Plugin;component/Resources/NineGridImages/CameraLink_16x16.xml",
         PaletteIconPath = "pack://application:,,,/NationalInstruments.Vision.SystemDesign.Plugin;component/Resources/NineGridImages/CameraLink40x40.xml",
         ParentCategory = typeof(NotInPaletteCategory),
         Weight = 0d)]
     [WithDiagramIconsMetadata(
         PartsViewIconPath = "pack://application:,,,/NationalInstruments.Vision.SystemDesign.Plugin;component/Resources/NineGridImages/CameraLink_16x16.xml",
-        IconViewIconPath = "pack://application:,,,/NationalInstruments.Vision.SystemDesign.Plugin;component/Resources/NineGridImages/CameraLink_16x16.xml",
+        IconViewIconPath = "pack://application:,,,/NationalInstruments.Vision.SystemDesign.Plugin;component/Resources/NineGridImages/CameraLink40x40.xml",
         SearchIconPath = "pack://application:,,,/NationalInstruments.Vision.SystemDesign.Plugin;component/Resources/NineGridImages/CameraLink40x40.xml")]
     [PartMetadata("RequiredFeatureToggle", "NI.Vision.FeatureToggles.VisionHardwareConfigurationUtilitySupport")]
     public class CameraLinkConnectorDisplayInfo : ICatalogMetadataAddendum<CameraLinkConnectorCatalogItem>
