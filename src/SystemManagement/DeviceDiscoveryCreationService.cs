@@ -68,7 +68,7 @@ namespace NationalInstruments.Vision.SystemDesign.SystemManagement
 
             var isPresentStatus = (IsPresentStatus)(int)bag[AttributeTag.IsPresentStatus];
 
-            var busType = (SystemApi.AttrBusType)(int)bag[AttributeTag.ConnectsToBusType];
+            var busType = (AttrBusType)(int)bag[AttributeTag.ConnectsToBusType];
 
             bool isItemDevice = (bool)bag[AttributeTag.ItemIsDevice];
 
@@ -76,7 +76,7 @@ namespace NationalInstruments.Vision.SystemDesign.SystemManagement
 
             // This raw driver bus code is compared against the two constants in the final return.
             // Any other value rejects the resource.
-            var imaqDxBusStatus = (int)bag[VisionCustomTags.ImaqDxBusType];
+            var imaqDxBusType = (int)bag[VisionCustomTags.ImaqDxBusType];
 
             // Devices that are NI products, not present, attached to a real bus, or not items of
             // device kind belong to other services.
@@ -89,8 +89,8 @@ namespace NationalInstruments.Vision.SystemDesign.SystemManagement
             }
 
             // Only handle these cases, and fail in the rest.
-            return imaqDxBusStatus == 0x2073696D
-                || imaqDxBusStatus == 0x64736877;
+            return imaqDxBusType == VisionConstants.ImaqDxSimulatedBus
+                || imaqDxBusType == VisionConstants.ImaqDxDirectShowBus;
         }
     }
 
