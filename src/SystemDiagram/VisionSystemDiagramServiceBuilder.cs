@@ -35,12 +35,12 @@ namespace NationalInstruments.Vision.SystemDesign.SystemDiagram
             helper.RegisterService<HardwareAliasDisplayService, BuiltInCameraKind>(hardwareAliasService);
 
             // Register a special content service for getting commands and displaying them in a special order.
-            var builtInModuleCommands = new FrameGrabberCommandContentService();
+            var frameGrabberCommands = new FrameGrabberCommandContentService();
             var ethernetCameraCommands = new EthernetCameraCommandContentService();
             // PCIe and PXIe frame grabbers share one command service instance, so both show the
             // same command list in the same order.
-            helper.RegisterService<CommandContentService, PCIeFrameGrabberModuleKind>(builtInModuleCommands);
-            helper.RegisterService<CommandContentService, PXIeFrameGrabberModuleKind>(builtInModuleCommands);
+            helper.RegisterService<CommandContentService, PCIeFrameGrabberModuleKind>(frameGrabberCommands);
+            helper.RegisterService<CommandContentService, PXIeFrameGrabberModuleKind>(frameGrabberCommands);
             helper.RegisterService<CommandContentService, EthernetCameraKind>(ethernetCameraCommands);
 
             // USB and built-in cameras share one instance of this service. Ethernet cameras are
