@@ -9,7 +9,6 @@ using NationalInstruments.SourceModel;
 using NationalInstruments.SoftFrontPanel.SystemModel;
 using NationalInstruments.SystemManagement;
 using NationalInstruments.SystemModel;
-using Namespace = NationalInstruments.SystemManagement.DiscoverySymbols;
 
 namespace NationalInstruments.Vision.SystemDesign.SystemModel
 {
@@ -36,14 +35,14 @@ namespace NationalInstruments.Vision.SystemDesign.SystemModel
         {
             // The camera declares no reset modes, so the platform should offer no reset action for
             // it.
-            builder.SetValue<int>(camera, Namespace.SupportedResetModes, (int)ResetMode.None);
+            builder.SetValue<int>(camera, DiscoverySymbols.SupportedResetModes, (int)ResetMode.None);
 
             // No self-test modes are declared, so no self-test is offered for the camera.
-            builder.SetValue<int>(camera, Namespace.SupportedSelfTestModes, (int)SelfTestMode.None);
+            builder.SetValue<int>(camera, DiscoverySymbols.SupportedSelfTestModes, (int)SelfTestMode.None);
 
             // Self-calibration is reported as unsupported; the frame grabber items set the same
             // three capability values, so any change here should usually be matched there.
-            builder.SetValue<bool>(camera, Namespace.SupportsSelfCalibration, false);
+            builder.SetValue<bool>(camera, DiscoverySymbols.SupportsSelfCalibration, false);
 
             // SoftFrontPanel Camera Panel for this item.
             builder.SetValue<IEnumerable<string>>(camera, SoftFrontPanelSymbols.SupportedSoftFrontPanels, new List<String>() { "NationalInstruments.InstrumentFramework.Camera" });

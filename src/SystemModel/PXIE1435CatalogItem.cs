@@ -9,7 +9,6 @@ using NationalInstruments.SourceModel;
 using NationalInstruments.SoftFrontPanel.SystemModel;
 using NationalInstruments.SystemManagement;
 using NationalInstruments.SystemModel;
-using Namespace = NationalInstruments.SystemManagement.DiscoverySymbols;
 
 
 namespace NationalInstruments.Vision.SystemDesign.SystemModel
@@ -39,9 +38,9 @@ namespace NationalInstruments.Vision.SystemDesign.SystemModel
             IProcess frameGrabber = builder.BuildPxieModule(PXIeFrameGrabberModuleKind.Name, Resources.LocalizedStrings.PXIE1435, "PXIE1435");
 
             builder.SetValue<IEnumerable<string>>(frameGrabber, SoftFrontPanelSymbols.SupportedSoftFrontPanels, new String[] { "NationalInstruments.InstrumentFramework.Camera" });
-            builder.SetValue<int>(frameGrabber, Namespace.SupportedResetModes, (int)ResetMode.None);
-            builder.SetValue<int>(frameGrabber, Namespace.SupportedSelfTestModes, (int)SelfTestMode.None);
-            builder.SetValue(frameGrabber, Namespace.SupportsSelfCalibration, false);
+            builder.SetValue<int>(frameGrabber, DiscoverySymbols.SupportedResetModes, (int)ResetMode.None);
+            builder.SetValue<int>(frameGrabber, DiscoverySymbols.SupportedSelfTestModes, (int)SelfTestMode.None);
+            builder.SetValue(frameGrabber, DiscoverySymbols.SupportsSelfCalibration, false);
 
             var connectorHelper = builder.GetHighLevelHelper<IConnectorHighLevelHelper>();
             // The CameraLink connector is attached through the module helper fetched above, and it

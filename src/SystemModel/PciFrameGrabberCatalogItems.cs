@@ -9,7 +9,6 @@ using NationalInstruments.SourceModel;
 using NationalInstruments.SoftFrontPanel.SystemModel;
 using NationalInstruments.SystemManagement;
 using NationalInstruments.SystemModel;
-using Namespace = NationalInstruments.SystemManagement.DiscoverySymbols;
 
 namespace NationalInstruments.Vision.SystemDesign.SystemModel
 {
@@ -38,9 +37,9 @@ namespace NationalInstruments.Vision.SystemDesign.SystemModel
             // The soft front panel identifier must match the one set for cameras, so the grabber
             // opens the same camera panel.
             builder.SetValue<IEnumerable<string>>(frameGrabber, SoftFrontPanelSymbols.SupportedSoftFrontPanels, new String[] { "NationalInstruments.InstrumentFramework.Camera" });
-            builder.SetValue<int>(frameGrabber, Namespace.SupportedResetModes, (int)ResetMode.None);
-            builder.SetValue<int>(frameGrabber, Namespace.SupportedSelfTestModes, (int)SelfTestMode.None);
-            builder.SetValue(frameGrabber, Namespace.SupportsSelfCalibration, false);
+            builder.SetValue<int>(frameGrabber, DiscoverySymbols.SupportedResetModes, (int)ResetMode.None);
+            builder.SetValue<int>(frameGrabber, DiscoverySymbols.SupportedSelfTestModes, (int)SelfTestMode.None);
+            builder.SetValue(frameGrabber, DiscoverySymbols.SupportsSelfCalibration, false);
             // The desktop slot connector lets the grabber be placed into a desktop slot.
             highLevelHelper.AddModuleConnector(frameGrabber, new DesktopSlotConnectorInfo());
 
@@ -76,9 +75,9 @@ namespace NationalInstruments.Vision.SystemDesign.SystemModel
             // changed.
             IProcess frameGrabber = highLevelHelper.CreateRoot(PCIeFrameGrabberModuleKind.Name, Resources.LocalizedStrings.PCIE1433, "PCIE1433", null, 1);
             builder.SetValue<IEnumerable<string>>(frameGrabber, SoftFrontPanelSymbols.SupportedSoftFrontPanels, new String[] { "NationalInstruments.InstrumentFramework.Camera" });
-            builder.SetValue<int>(frameGrabber, Namespace.SupportedResetModes, (int)ResetMode.None);
-            builder.SetValue<int>(frameGrabber, Namespace.SupportedSelfTestModes, (int)SelfTestMode.None);
-            builder.SetValue(frameGrabber, Namespace.SupportsSelfCalibration, false);
+            builder.SetValue<int>(frameGrabber, DiscoverySymbols.SupportedResetModes, (int)ResetMode.None);
+            builder.SetValue<int>(frameGrabber, DiscoverySymbols.SupportedSelfTestModes, (int)SelfTestMode.None);
+            builder.SetValue(frameGrabber, DiscoverySymbols.SupportsSelfCalibration, false);
             highLevelHelper.AddModuleConnector(frameGrabber, new DesktopSlotConnectorInfo());
 
             var connectorHelper = builder.GetHighLevelHelper<IConnectorHighLevelHelper>();
@@ -113,9 +112,9 @@ namespace NationalInstruments.Vision.SystemDesign.SystemModel
             // changed.
             IProcess frameGrabber = highLevelHelper.CreateRoot(PCIeFrameGrabberModuleKind.Name, Resources.LocalizedStrings.PCIE1437, "PCIE1437", null, 1);
             builder.SetValue<IEnumerable<string>>(frameGrabber, SoftFrontPanelSymbols.SupportedSoftFrontPanels, new String[] { "NationalInstruments.InstrumentFramework.Camera" });
-            builder.SetValue<int>(frameGrabber, Namespace.SupportedResetModes, (int)ResetMode.None);
-            builder.SetValue<int>(frameGrabber, Namespace.SupportedSelfTestModes, (int)SelfTestMode.None);
-            builder.SetValue(frameGrabber, Namespace.SupportsSelfCalibration, false);
+            builder.SetValue<int>(frameGrabber, DiscoverySymbols.SupportedResetModes, (int)ResetMode.None);
+            builder.SetValue<int>(frameGrabber, DiscoverySymbols.SupportedSelfTestModes, (int)SelfTestMode.None);
+            builder.SetValue(frameGrabber, DiscoverySymbols.SupportsSelfCalibration, false);
             highLevelHelper.AddModuleConnector(frameGrabber, new DesktopSlotConnectorInfo());
 
             var connectorHelper = builder.GetHighLevelHelper<IConnectorHighLevelHelper>();
