@@ -63,7 +63,7 @@ namespace NationalInstruments.Vision.SystemDesign.SystemModel
     public class PCIE1433CatalogItem : ICatalogItemExport<PCIeFrameGrabberModuleKind>
     {
         /// <summary>
-        /// The PCIe-1433 Frame GraBber catalog item name.
+        /// The PCIe-1433 Frame Grabber catalog item name.
         /// </summary>
         public static readonly System.Xml.Linq.XName Name = XName.Get("PCIE1433", "http://www.ni.com/Vision.SystemDesigner.Plugin/SystemModel");
 
@@ -100,7 +100,7 @@ namespace NationalInstruments.Vision.SystemDesign.SystemModel
     public class PCIE1437CatalogItem : ICatalogItemExport<PCIeFrameGrabberModuleKind>
     {
         /// <summary>
-        /// The PCIe-1437 Frame GraBber catalog item name.
+        /// The PCIe-1437 Frame Grabber catalog item name.
         /// </summary>
         public static readonly System.Xml.Linq.XName Name = XName.Get("PCIE1437", "http://www.ni.com/Vision.SystemDesigner.Plugin/SystemModel");
 

@@ -151,7 +151,7 @@ namespace NationalInstruments.Vision.SystemDesign.SystemModel
         internal const string FrameGrabberCameraLinkIcon = "pack://application:,,,/NationalInstruments.Vision.SystemDesign.Plugin;component/Resources/NineGridImages/FrameGrabberCameraLink40x40.xml";
 
         /// <summary>
-        /// Simualed bus value returned from IMAQdx API. ASCII hex value for ' sim'.
+        /// Simulated bus value returned from IMAQdx API. ASCII hex value for ' sim'.
         /// </summary>
         internal const int ImaqDxSimulatedBus = 0x2073696D;
 
